@@ -1,3 +1,5 @@
+using System;
+
 namespace C1.Win.ElteRo
 {
 	#region ** events
@@ -11,6 +13,13 @@ namespace C1.Win.ElteRo
 	public delegate void RenderSectionHeaderEventHandler(object sender, RenderSectionHeaderEventArgs e);
 	public delegate void DeleteFieldEventHandler(object sender, DeleteFieldEventArgs e);
 	public delegate void ResizeFieldSectionEventHandler(object sender, ResizeFieldSectionEventArgs e);
+
+	public class CreateFieldEventArgs : EventArgs { }
+	public class MoveCopyFieldsEventArgs : EventArgs { }
+	public class RenderFieldEventArgs : EventArgs { }
+	public class RenderSectionHeaderEventArgs : EventArgs { }
+	public class DeleteFieldEventArgs : EventArgs { }
+	public class ResizeFieldSectionEventArgs : EventArgs { }
 
 	#endregion
 }

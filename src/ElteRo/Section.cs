@@ -9,6 +9,8 @@ using System.Collections;
 
 namespace C1.Win.ElteRo
 {
+	using C1Report = C1.Win.C1Report.C1Report;
+
 	#region ** BandCollection / ReportBand
 
 	internal class ReportBand

@@ -8,6 +8,8 @@ using System.Windows.Forms.Design;
 
 namespace C1.Win.ElteRo
 {
+	using C1Report = C1.Win.C1Report.C1Report;
+
 	public class UndoStack
 	{
 		/// <summary>
@@ -60,12 +62,12 @@ namespace C1.Win.ElteRo
 			// check if the stack is empty or we are at its beginning
 			if (!CanUndo) return false;
 
-			// make up for SaveState after the last Undo
+			// make up for SaveState after the last Undo: the current state is saved and becomes the
+			// last entry, even when the oldest one was dropped to make room
 			if (_index == _states.Count)
 			{
-				int temp = _index;
 				SaveState();
-				_index = temp;
+				_index = _states.Count - 1;
 			}
 
 			// Undo
