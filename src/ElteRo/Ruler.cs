@@ -110,6 +110,7 @@ namespace C1.Win.ElteRo
 			}
 			set
 			{
+				if (this._backBrush != null) this._backBrush.Dispose();
 				this._backBrush = new SolidBrush(value);
 				_owner.Invalidate();
 			}
@@ -124,6 +125,7 @@ namespace C1.Win.ElteRo
 			}
 			set
 			{
+				if (_emptyBrush != null) _emptyBrush.Dispose();
 				_emptyBrush = new SolidBrush(value);
 				_owner.Invalidate();
 			}
@@ -138,6 +140,7 @@ namespace C1.Win.ElteRo
 			}
 			set
 			{
+				if (_highlightBrush != null) _highlightBrush.Dispose();
 				_highlightBrush = new SolidBrush(value);
 				_owner.Invalidate();
 			}
@@ -152,9 +155,11 @@ namespace C1.Win.ElteRo
 			}
 			set
 			{
+				if (this._foreBrush != null) this._foreBrush.Dispose();
 				this._foreBrush = new SolidBrush(value);
 				// Tick pins use the fore color at alpha 100 of 255, so they look lighter than the
 				// numbers.
+				if (this._pinBrush != null) this._pinBrush.Dispose();
 				this._pinBrush = new SolidBrush(Color.FromArgb(100, value));
 				_owner.Invalidate();
 			}
