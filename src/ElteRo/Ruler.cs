@@ -18,7 +18,7 @@ namespace C1.Win.ElteRo
 		/// Length in pixels trimmed off each side of the ruler strip; the background shows through
 		/// this gap as a margin.
 		/// </summary>
-		internal const int TickLength = 3;
+		internal const int Margin = 3;
 		/// <summary>
 		/// Shared by every Ruler and created by the first constructor; centers each number in its
 		/// tick rectangle and lets it draw past that rectangle.
@@ -210,7 +210,7 @@ namespace C1.Win.ElteRo
 			// Starts after the vertical ruler so the two strips do not overlap in the corner.
 			rc1.X += _owner.CE;
 			rc1.Width = 32000;
-			rc1.Inflate(0, -TickLength);
+			rc1.Inflate(0, -Margin);
 			g.FillRectangle(_backBrush, rc1);
 			I.il(g, rc1, BorderStyle);
 
@@ -329,7 +329,7 @@ namespace C1.Win.ElteRo
 			g.FillRectangle(_owner.CT, rc);
 			// paint vertical ruler in a narrower area to prevent artifacts
 			Rectangle rc1 = rc;
-			rc1.Inflate(-TickLength, -1);
+			rc1.Inflate(-Margin, -1);
 			// A strip 5 pixels tall or less is too small to draw in, so only the right-hand line
 			// is painted.
 			if (rc1.Height > 5)
