@@ -20,8 +20,7 @@ namespace C1.Win.ElteRo
 		   base.Initialize (component);
 		   // The localized text becomes the context-menu entry shown for the control at design
 		   // time.
-		   string menuText = C1Localizer.GetString("About ElteRo...");
-		   Verbs.Add(new DesignerVerb(menuText, new EventHandler(ShowAboutBox)));
+		   Verbs.Add(new DesignerVerb(C1Localizer.GetString("About ElteRo..."), new EventHandler(ShowAboutBox)));
 		}
 
 		private void ShowAboutBox(object sender, EventArgs e)

@@ -52,9 +52,7 @@ namespace C1.Win.ElteRo
 			get
 			{
 				if (ReportGroup == null) return string.Empty;
-				string name = ReportGroup.Name;
-				string groupBy = ReportGroup.GroupBy;
-				return string.Format("{0} ({1})", name, groupBy);
+				return string.Format("{0} ({1})", ReportGroup.Name, ReportGroup.GroupBy);
 			}
 		}
 	}
