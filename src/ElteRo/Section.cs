@@ -88,10 +88,10 @@ namespace C1.Win.ElteRo
 			SectionCollection sections = report.Sections;
 			GroupCollection groups = report.Groups;
 			// When F1 is true, only the Detail band is listed.
-			bool tc = _owner.F1;
+			bool labels = _owner.F1;
 
 			// add sections to the list
-			if (!tc)
+			if (!labels)
 			{
 				// The order of the bands here is the order they are laid out top to bottom.
 				_bands.Add(new ReportBand(sections[SectionTypeEnum.Header]));
@@ -105,7 +105,7 @@ namespace C1.Win.ElteRo
 				}
 			}
 			_bands.Add(new ReportBand(sections[SectionTypeEnum.Detail]));
-			if (!tc)
+			if (!labels)
 			{
 				for (int i = groups.Count - 1; i >= 0; i--)
 				{
@@ -117,15 +117,15 @@ namespace C1.Win.ElteRo
 			}
 
 			// get ruler visibility
-			ShowRulerFlags cc = _owner.Ruler.Visible;
+			ShowRulerFlags visible = _owner.Ruler.Visible;
 
 			// calculate ruler bounds
-			_owner.CF = (cc & ShowRulerFlags.Horizontal) != 0 ? _owner.ToPixelsY(280.0) : 0;
-			_owner.CE = (cc & ShowRulerFlags.Vertical) != 0 ? _owner.ToPixelsX(280.0) : 0;
+			_owner.CF = (visible & ShowRulerFlags.Horizontal) != 0 ? _owner.ToPixelsY(280.0) : 0;
+			_owner.CE = (visible & ShowRulerFlags.Vertical) != 0 ? _owner.ToPixelsX(280.0) : 0;
 
 			// calculate sections' rectangle
 			double reportWidth = report.Layout.Width;
-			if (tc) reportWidth -= report.Layout.LabelSpacingX; //exclude gap in the middle of report page, when it is in 2 columns layout
+			if (labels) reportWidth -= report.Layout.LabelSpacingX; //exclude gap in the middle of report page, when it is in 2 columns layout
 			Rectangle rcSection = new Rectangle(0, 0, _owner.ToPixelsX(reportWidth), 0);
 			rcSection.Offset(_owner.CE, _owner.CF);
 			int sectionSpace = _owner.ToPixelsY(280.0);
