@@ -76,13 +76,13 @@ namespace C1.Win.ElteRo
 
 	#region ** HitHandleFlags
 
+	/// <summary>
+	/// Horizontal bits are 1 to 4 and vertical bits are 8 to 32, so one value can hold one of
+	/// each. Horz and Vert are masks.
+	/// </summary>
 	[Flags]
 	public enum HitHandleFlags
 	{
-		/// <summary>
-		/// Horizontal bits are 1 to 4 and vertical bits are 8 to 32, so one value can hold one of
-		/// each. Horz and Vert are masks.
-		/// </summary>
 		None = 0,
 		Left = 1,
 		Center = 2,
@@ -100,9 +100,6 @@ namespace C1.Win.ElteRo
 
 	internal enum DragMode
 	{
-		/// <summary>
-		/// Mode7 is the ruler-selection drag that the ruler highlights.
-		/// </summary>
 		Mode0,
 		Mode1,
 		Mode2,
@@ -110,6 +107,9 @@ namespace C1.Win.ElteRo
 		Mode4,
 		Mode5,
 		Mode6,
+		/// <summary>
+		/// The ruler-selection drag that the ruler highlights.
+		/// </summary>
 		Mode7
 	}
 
@@ -126,15 +126,15 @@ namespace C1.Win.ElteRo
 
 	#endregion
 
-	#region ** RulerEnum
+	#region ** ShowRulerFlags
 
+    /// <summary>
+    /// Bit 1 is the horizontal ruler and bit 2 the vertical one. Both is their union, which
+    /// Rebuild tests bit by bit.
+    /// </summary>
     [Flags]
     public enum ShowRulerFlags
     {
-        /// <summary>
-        /// Bit 1 is the horizontal ruler and bit 2 the vertical one. Both is their union, which
-        /// Rebuild tests bit by bit.
-        /// </summary>
         None = 0,
         Horizontal = 1,
         Vertical = 2,
